@@ -47,9 +47,7 @@ namespace GALREVAN.NotificationService.LocalSender
                 notifications.ApplicationId = applicationId;
             }
             var notificationEntities = _notificationModelFactory.ConvertToNotificationEntities(notifications,actor);
-            // The explicit cast selects the batch overload of SaveAsync rather than the
-            // single-entity one.
-            return await _notificationService.SaveAsync(applicationId, (IEnumerable<NotificationEntity>)notificationEntities);
+            return await _notificationService.SaveAsync(applicationId, notificationEntities);
         }
     }
 }
